@@ -27,16 +27,16 @@ public class BulletScript : UnityEngine.MonoBehaviour
             UnityEngine.GameObject ball1, ball2;
             if (col.gameObject.name == "LargeBall" || col.gameObject.name == "LargeBall(Clone)")
             {
-                ball1 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.medBall, pos1, UnityEngine.Quaternion.identity);
-                ball2 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.medBall, pos2, UnityEngine.Quaternion.identity);
+                ball1 = UnityEngine.Object.Instantiate(this.medBall, pos1, UnityEngine.Quaternion.identity);
+                ball2 = UnityEngine.Object.Instantiate(this.medBall, pos2, UnityEngine.Quaternion.identity);
                 ball1.GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(125, 200, 0));
                 ball2.GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(-25, 200, 0));
                 UnityEngine.Object.Destroy(col.gameObject);
             }
             else if (col.gameObject.name == "MedBall" || col.gameObject.name == "MedBall(Clone)")
             {
-                ball1 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.smallBall, pos1, UnityEngine.Quaternion.identity);
-                ball2 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.smallBall, pos2, UnityEngine.Quaternion.identity);
+                ball1 = UnityEngine.Object.Instantiate(this.smallBall, pos1, UnityEngine.Quaternion.identity);
+                ball2 = UnityEngine.Object.Instantiate(this.smallBall, pos2, UnityEngine.Quaternion.identity);
                 ball1.GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(125, 200, 0));
                 ball2.GetComponent<UnityEngine.Rigidbody>().AddForce(new UnityEngine.Vector3(-25, 200, 0));
                 UnityEngine.Object.Destroy(col.gameObject);

@@ -16,7 +16,7 @@ public class PlayerScript : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         var pressed = UnityEngine.Input.inputString;
-        direction = ((int) (UnityEngine.Input.GetAxisRaw("Horizontal")));
+        direction = (int) UnityEngine.Input.GetAxisRaw("Horizontal");
         transform.Translate(new UnityEngine.Vector3(direction * this.speed, 0, 0));
         Shoot();
         if (LevelOver())
@@ -59,9 +59,9 @@ public class PlayerScript : UnityEngine.MonoBehaviour
     public virtual bool LevelOver()
     {
         var lose = false;
-        if (!(bool) UnityEngine.GameObject.FindWithTag("Ball"))
+        if (!UnityEngine.GameObject.FindWithTag("Ball"))
         {
-            if (!(bool) UnityEngine.GameObject.FindWithTag("LevelText")) UnityEngine.Object.Instantiate(this.levelText);
+            if (!UnityEngine.GameObject.FindWithTag("LevelText")) UnityEngine.Object.Instantiate(this.levelText);
             lose = true;
         }
         return lose;
