@@ -58,12 +58,12 @@ public class PlayerScript : UnityEngine.MonoBehaviour
 
     public virtual bool LevelOver()
     {
-        var lose = false;
+        var over = false;
         if (!UnityEngine.GameObject.FindWithTag("Ball"))
         {
             if (!UnityEngine.GameObject.FindWithTag("LevelText")) UnityEngine.Object.Instantiate(this.levelText);
-            lose = true;
+            over = true;
         }
-        return lose;
+        return over;
     }
 }
