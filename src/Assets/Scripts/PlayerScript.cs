@@ -23,7 +23,6 @@ public class PlayerScript : UnityEngine.MonoBehaviour
         {
             UnityEngine.Time.timeScale = 0;
             this.speed = 0;
-            pressed = UnityEngine.Input.inputString;
             if (pressed == "n")
             {
                 level++;
